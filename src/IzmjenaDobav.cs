@@ -35,7 +35,7 @@ namespace almeFen
                 // Ping.Send throws rather than returning a status when the address cannot be
                 // pinged at all, and that exception is not caught here.
                 Ping myPing = new Ping();
-                PingReply reply = myPing.Send("192.168.0.3");
+                PingReply reply = myPing.Send(Prijava.Server);
                 if (reply.Status == IPStatus.Success)
                 {
                     try
@@ -114,7 +114,7 @@ namespace almeFen
             if (e.KeyCode == Keys.Enter || e.KeyCode == Keys.Return)
             {
                 Ping myPing = new Ping();
-                PingReply reply = myPing.Send("192.168.0.3");
+                PingReply reply = myPing.Send(Prijava.Server);
                 if (reply.Status == IPStatus.Success)
                 {
                     try
@@ -183,7 +183,7 @@ namespace almeFen
         private void btnSnimi_Click(object sender, EventArgs e)
         {
             Ping myPing = new Ping();
-            PingReply reply = myPing.Send("192.168.0.3");
+            PingReply reply = myPing.Send(Prijava.Server);
             if (reply.Status == IPStatus.Success)
             {
                 try

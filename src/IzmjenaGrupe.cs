@@ -24,7 +24,7 @@ namespace almeFen {
         private void tbSifra_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e) {
             if (e.KeyCode == Keys.Return || e.KeyCode == Keys.Return) {
                 Ping pingSender = new Ping();
-                if (pingSender.Send("192.168.0.3").Status == IPStatus.Success) {
+                if (pingSender.Send(Prijava.Server).Status == IPStatus.Success) {
                     // If Open fails, the message is shown but execution continues into the query,
                     // which then fails on the closed connection and shows a second SQL error.
                     try { kon.Open(); } catch (Exception Ex) { MessageBox.Show("Greška spajanja: " + Ex.Message, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Hand); tbSifra.Clear(); tbSifra.Focus(); }
@@ -65,7 +65,7 @@ namespace almeFen {
         }
         private void btnSnimi_Click(object sender, EventArgs e) {
             Ping pingSender = new Ping();
-            if (pingSender.Send("192.168.0.3").Status == IPStatus.Success) {
+            if (pingSender.Send(Prijava.Server).Status == IPStatus.Success) {
                 try { kon.Open(); } catch (Exception Ex) { MessageBox.Show("Greška spajanja: " + Ex.Message, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Hand); btnSnimi.Focus(); }
                 try {
                     // Rows are matched on BrojPoduzeca = 1 as well as the article code, so an
@@ -99,7 +99,7 @@ namespace almeFen {
         private void tbSifraNoveGrupe_KeyDown(object sender, KeyEventArgs e) {
             if (e.KeyCode == Keys.Return || e.KeyCode == Keys.Return) {
                 Ping pingSender = new Ping();
-                if (pingSender.Send("192.168.0.3").Status == IPStatus.Success) {
+                if (pingSender.Send(Prijava.Server).Status == IPStatus.Success) {
                     try { kon.Open(); } catch (Exception Ex) { MessageBox.Show("Greška spajanja: " + Ex.Message, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Hand); tbSifraNoveGrupe.Clear(); tbSifraNoveGrupe.Focus(); }
                     try {
                         SqlCommand cmd = new SqlCommand("SELECT Sifra, Naziv from MGrupe where Sifra = @Sifra", kon);

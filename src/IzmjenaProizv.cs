@@ -56,7 +56,7 @@ namespace almeFen
                 Ping pingvAdrese = new Ping();
                 // The server must answer a ping before any database work starts. Otherwise the
                 // operator is told to check the connection and the input is cleared.
-                if (pingvAdrese.Send("192.168.0.3").Status == IPStatus.Success)
+                if (pingvAdrese.Send(Prijava.Server).Status == IPStatus.Success)
                 {
                     try
                     {
@@ -135,7 +135,7 @@ namespace almeFen
             if (e.KeyCode == Keys.Return || e.KeyCode == Keys.Return)
             {
                 Ping pingvAdrese = new Ping();
-                if (pingvAdrese.Send("192.168.0.3").Status == IPStatus.Success)
+                if (pingvAdrese.Send(Prijava.Server).Status == IPStatus.Success)
                 {
                     try
                     {
@@ -201,7 +201,7 @@ namespace almeFen
         private void btnSnimi_Click(object sender, EventArgs e)
         {
             Ping pingvAdrese = new Ping();
-            if (pingvAdrese.Send("192.168.0.3").Status == IPStatus.Success)
+            if (pingvAdrese.Send(Prijava.Server).Status == IPStatus.Success)
             {
                 try
                 {

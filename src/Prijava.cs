@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
@@ -9,7 +10,8 @@ namespace almeFen
 {
     public partial class Prijava : Form
     {
-        public static string KonText = "user id=sa;password=<PASSWORD>;server=192.168.0.3;Trusted_Connection=no;database=OVNAK12;connection timeout=10;";
+        public static string KonText = ConfigurationManager.ConnectionStrings["OVNAK12"].ConnectionString;
+        public static string Server = ConfigurationManager.AppSettings["Server"];
         SqlConnection kon = new SqlConnection(Prijava.KonText);
 
         public Prijava()
@@ -44,7 +46,7 @@ namespace almeFen
             if (e.KeyCode == Keys.Enter || e.KeyCode == Keys.Return)
             {
                 Ping ping = new Ping();
-                PingReply reply = ping.Send("192.168.0.3");
+                PingReply reply = ping.Send(Prijava.Server);
                 if (reply.Status == IPStatus.Success)
                 {
                     try
@@ -136,7 +138,7 @@ namespace almeFen
             if (txtLozinka.Text != "")
             {
                 Ping ping = new Ping();
-                PingReply reply = ping.Send("192.168.0.3");
+                PingReply reply = ping.Send(Prijava.Server);
 
                 if (reply.Status == IPStatus.Success)
                 {

@@ -32,7 +32,7 @@ namespace almeFen
             {
                 // Provjera konekcije na server
                 System.Net.NetworkInformation.Ping myPing = new System.Net.NetworkInformation.Ping();
-                String host = "192.168.0.3";
+                String host = Prijava.Server;
                 System.Net.NetworkInformation.PingReply reply = myPing.Send(host);
                 // The database is reached only when the server answers the ping. Otherwise the
                 // code field is cleared for a new attempt.
@@ -119,7 +119,7 @@ namespace almeFen
         {
             // Provjera konekcije na server
             System.Net.NetworkInformation.Ping myPing = new System.Net.NetworkInformation.Ping();
-            String host = "192.168.0.3";
+            String host = Prijava.Server;
             System.Net.NetworkInformation.PingReply reply = myPing.Send(host);
             if (reply.Status == System.Net.NetworkInformation.IPStatus.Success)
             {
