@@ -30,7 +30,7 @@ namespace almeFen.Tests
             Call(form, handler, box, args);
         }
 
-        public static void Click(object form, string button, string handler) => Call(form, handler, Field<Control>(form, button), EventArgs.Empty);
+        public static void Click(object form, string control, string handler) => Call(form, handler, Field<object>(form, control), EventArgs.Empty);
 
         /// <summary>
         /// Runs an action and answers each modal window it opens, in turn: a file dialog takes the
