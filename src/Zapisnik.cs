@@ -365,7 +365,8 @@ namespace almeFen
             Document doc = new Document(PageSize.A4.Rotate(), 30, 30, 30, 30);
 
             //Kreiranje datoteke i font tipa za Unicode
-            PdfWriter writer = PdfWriter.GetInstance(doc, new FileStream(@".\" + pdfNaziv, FileMode.Create));
+            FileStream pdfDatoteka = new FileStream(@".\" + pdfNaziv, FileMode.Create);
+            PdfWriter writer = PdfWriter.GetInstance(doc, pdfDatoteka);
 
             //arial
             String fontPath = Environment.GetEnvironmentVariable("WINDIR") + @"\FONTS\arial.ttf";
@@ -839,6 +840,8 @@ namespace almeFen
             }
             //Zatvaranje PDF dokumenta
             doc.Close();
+            // The PDF library leaves the file open after Close, and the numbering below rewrites it.
+            pdfDatoteka.Close();
             dt.Dispose();
             //Page numbering
             try
@@ -877,7 +880,11 @@ namespace almeFen
 
             }
             //Prikaži i sačuvaj PDF datoteku
-            Process.Start(@".\" + pdfNaziv);
+            // Mono cannot hand a document to its viewer itself, so on Linux xdg-open is asked to.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                Process.Start("xdg-open", "\"" + Path.GetFullPath(pdfNaziv) + "\"");
+            else
+                Process.Start(@".\" + pdfNaziv);
             // The form closes after the PDF is opened, so each record needs a new form.
             this.Close();
         }
