@@ -1,6 +1,7 @@
 #!/bin/bash
 # Starts almeFen under Mono with its database: the SQL Server stand-in (stubs/SqlServer) on the port that
 # src/App.config names, with the OVNAK12 schema when the database file is new, and any row scripts given.
+# The program runs in the Croatian culture (LANG), as on the shop's computers.
 # Usage: ./start.sh [rows.sql ...]     The database file is data/OVNAK12.db.
 set -e
 root=$(cd "$(dirname "$0")" && pwd)
@@ -18,4 +19,4 @@ until (exec 3<>/dev/tcp/127.0.0.1/$port) 2>/dev/null; do
     kill -0 $server 2>/dev/null || exit 1
     sleep 0.2
 done
-MONO_IOMAP=all WINDIR="$root/stubs/windows" mono "$root/src/bin/Debug/net48/almeFen.exe"
+LANG=hr_HR.UTF-8 MONO_IOMAP=all WINDIR="$root/stubs/windows" mono "$root/src/bin/Debug/net48/almeFen.exe"

@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -12,16 +13,19 @@ namespace almeFen.Tests
         const string Zaglavlje = "ŠifraMat;BarCode;NazivArtikla;Cijena;MPC;Grupa;Proizvođač;Dobavljač;Marža";
         readonly Baza baza;
         readonly string mapa = Environment.CurrentDirectory;
+        readonly CultureInfo kultura = CultureInfo.CurrentCulture;
         readonly SifriranjeArtikala glavni = new SifriranjeArtikala("MARKO");
 
         /// <summary>
-        /// The record is written in the working folder, with the fonts of the Windows folder's
-        /// stand-in, and opened through an xdg-open of the test's that notes what it was given.
+        /// The record is written in the working folder, in the Croatian culture, with the fonts of
+        /// the Windows folder's stand-in, and opened through an xdg-open of the test's that notes
+        /// what it was given.
         /// </summary>
         public ZapisnikTests(Baza baza)
         {
             this.baza = baza;
             Environment.CurrentDirectory = baza.Folder;
+            CultureInfo.CurrentCulture = new CultureInfo("hr-HR");
             Environment.SetEnvironmentVariable("WINDIR", Path.Combine(Baza.Root, "stubs", "windows"));
             string xdgOpen = Path.Combine(baza.Folder, "xdg-open");
             File.WriteAllText(xdgOpen, "#!/bin/sh\necho \"$@\" > \"" + Path.Combine(baza.Folder, "otvoreno.txt") + "\"\n");
@@ -34,6 +38,7 @@ namespace almeFen.Tests
         {
             glavni.Dispose();
             Environment.CurrentDirectory = mapa;
+            CultureInfo.CurrentCulture = kultura;
         }
 
         Zapisnik Otvori()
@@ -96,7 +101,7 @@ namespace almeFen.Tests
         {
             var zapisnik = Otvori();
             Assert.Empty(OdaberiPredlozak(zapisnik, new[] { Zaglavlje }.Concat(Enumerable.Range(1, 30)
-                .Select(i => "S" + i + ";38500" + i + ";Artikal broj " + i + ";12.5;" + i + ";1;42;301;10")).ToArray()));
+                .Select(i => "S" + i + ";38500" + i + ";Artikal broj " + i + ";1.234,5;" + i + ",5;1;42;301;10")).ToArray()));
             Ui.Field<TextBox>(zapisnik, "tbProizvodjac").Text = "Proizvođač d.o.o.";
             Ui.Field<TextBox>(zapisnik, "tbDobavljac").Text = "Dobavljač d.o.o.";
             Ui.Field<TextBox>(zapisnik, "tbKategorija").Text = "Pića";
@@ -107,7 +112,7 @@ namespace almeFen.Tests
             Assert.Equal("2", System.Text.RegularExpressions.Regex.Match(Pokreni("pdfinfo", pdf), @"Pages:\s+(\d+)").Groups[1].Value);
             string tekst = Pokreni("pdftotext", "-layout " + pdf + " -");
             foreach (var dio in new[] { "ZAPISNIK O ULISTAVANJU NOVIH ARTIKALA", "Proizvođač d.o.o.", "Artikal broj 1 ", "Artikal broj 30",
-                "12.50", "30.00", "Zaključeno s RB:", "30.", "Ulistava se bez naplate.", "Marko Marković", "Iva Ivić", "Strana 1 od 2", "Strana 2 od 2" })
+                "1.234,50", "30,50", "Zaključeno s RB:", "30.", "Ulistava se bez naplate.", "Marko Marković", "Iva Ivić", "Strana 1 od 2", "Strana 2 od 2" })
                 Assert.Contains(dio, tekst);
             string otvoreno = Path.Combine(baza.Folder, "otvoreno.txt");
             for (var sat = Stopwatch.StartNew(); !File.Exists(otvoreno) && sat.Elapsed.TotalSeconds < 10;)
