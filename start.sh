@@ -5,8 +5,8 @@
 # Usage: ./start.sh [rows.sql ...]     The database file is data/OVNAK12.db.
 set -e
 root=$(cd "$(dirname "$0")" && pwd)
-dotnet build -v q "$root/src/almeFen.csproj" >/dev/null
-dotnet build -v q "$root/stubs/SqlServer/SqlServer.csproj" >/dev/null
+dotnet build -v q -nologo "$root/src/almeFen.csproj"
+dotnet build -v q -nologo "$root/stubs/SqlServer/SqlServer.csproj"
 port=$(grep -o 'server=[^;]*' "$root/src/App.config" | cut -d, -f2)
 mkdir -p "$root/data"
 scripts=()
