@@ -45,7 +45,7 @@ class TdsConnection
                 {
                     case 0x12: Send(PreLogin()); break;
                     case 0x10: Send(Login()); break;
-                    case 0x01: Send(Execute(Encoding.Unicode.GetString(data, Headers(data), data.Length - Headers(data)), new(), false)); break;
+                    case 0x01: Send(Execute(Encoding.Unicode.GetString(data, Headers(data), data.Length - Headers(data)), new(StringComparer.OrdinalIgnoreCase), false)); break;
                     case 0x03: Send(Rpc(data)); break;
                     case 0x06: Send(Done(0xFD, 0x20, 0, 0)); break;
                     default: Console.Error.WriteLine("Unsupported TDS message type " + type); return;
