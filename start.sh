@@ -19,4 +19,6 @@ until (exec 3<>/dev/tcp/127.0.0.1/$port) 2>/dev/null; do
     kill -0 $server 2>/dev/null || exit 1
     sleep 0.2
 done
+# Mono's file dialogs start in the Desktop folder and refuse a typed path while it does not exist.
+[ -d "$HOME/Desktop" ] || export XDG_DESKTOP_DIR="${XDG_DESKTOP_DIR:-$HOME}"
 LANG=hr_HR.UTF-8 MONO_IOMAP=all WINDIR="$root/stubs/windows" mono "$root/src/bin/Debug/net48/almeFen.exe"
