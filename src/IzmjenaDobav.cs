@@ -32,11 +32,7 @@ namespace almeFen
         {
             if (e.KeyCode == Keys.Enter || e.KeyCode == Keys.Return)
             {
-                // Ping.Send throws rather than returning a status when the address cannot be
-                // pinged at all, and that exception is not caught here.
-                Ping myPing = new Ping();
-                PingReply reply = myPing.Send(Prijava.Server);
-                if (reply.Status == IPStatus.Success)
+                if (Prijava.ServerOdgovara())
                 {
                     try
                     {
@@ -47,12 +43,11 @@ namespace almeFen
                         MessageBox.Show("Greška spajanja: " + c.Message, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         tbSifra.Clear();
                         tbSifra.Focus();
+                        return;
                     }
-                    // This try still runs after a failed Open, so the query then fails on the
-                    // closed connection and a second error box follows the first.
                     try
                     {
-                        SqlCommand cmd = new SqlCommand("SELECT SIFMAT.ŠifraMat, SIFMAT.NazivMat, SIFMAT.Dobavljač, KOMITENT.ImeKomit1 FROM SIFMAT INNER JOIN KOMITENT ON SIFMAT.Dobavljač = KOMITENT.SifKomit WHERE (SIFMAT.ŠifraMat = @SifraMat)", kon);
+                        SqlCommand cmd = new SqlCommand("SELECT SIFMAT.ŠifraMat, SIFMAT.NazivMat, SIFMAT.Dobavljač, KOMITENT.ImeKomit1 FROM SIFMAT INNER JOIN KOMITENT ON SIFMAT.Dobavljač = KOMITENT.SifKomit WHERE (SIFMAT.ŠifraMat = @SifraMat AND SIFMAT.BrojPoduzeca = 1)", kon);
                         cmd.Parameters.AddWithValue("@SifraMat", tbSifra.Text);
                         SqlDataReader read = cmd.ExecuteReader();
                         // An empty result covers both an unknown article and an article whose
@@ -113,9 +108,7 @@ namespace almeFen
         {
             if (e.KeyCode == Keys.Enter || e.KeyCode == Keys.Return)
             {
-                Ping myPing = new Ping();
-                PingReply reply = myPing.Send(Prijava.Server);
-                if (reply.Status == IPStatus.Success)
+                if (Prijava.ServerOdgovara())
                 {
                     try
                     {
@@ -126,6 +119,7 @@ namespace almeFen
                         MessageBox.Show("Greška spajanja: " + c.Message, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         tbSifraNovogDobavljaca.Clear();
                         tbSifraNovogDobavljaca.Focus();
+                        return;
                     }
                     try
                     {
@@ -182,9 +176,7 @@ namespace almeFen
 
         private void btnSnimi_Click(object sender, EventArgs e)
         {
-            Ping myPing = new Ping();
-            PingReply reply = myPing.Send(Prijava.Server);
-            if (reply.Status == IPStatus.Success)
+            if (Prijava.ServerOdgovara())
             {
                 try
                 {
@@ -194,6 +186,7 @@ namespace almeFen
                 {
                     MessageBox.Show("Greška spajanja: " + c.Message, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     btnSnimi.Focus();
+                    return;
                 }
                 try
                 {

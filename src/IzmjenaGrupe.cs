@@ -23,17 +23,15 @@ namespace almeFen {
         private void btnOtkazi_Click(object sender, EventArgs e) => Close();
         private void tbSifra_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e) {
             if (e.KeyCode == Keys.Return || e.KeyCode == Keys.Return) {
-                Ping pingSender = new Ping();
-                if (pingSender.Send(Prijava.Server).Status == IPStatus.Success) {
-                    // If Open fails, the message is shown but execution continues into the query,
-                    // which then fails on the closed connection and shows a second SQL error.
-                    try { kon.Open(); } catch (Exception Ex) { MessageBox.Show("Greška spajanja: " + Ex.Message, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Hand); tbSifra.Clear(); tbSifra.Focus(); }
+                if (Prijava.ServerOdgovara()) {
+                    // If Open fails, the message is shown and the handler stops there.
+                    try { kon.Open(); } catch (Exception Ex) { MessageBox.Show("Greška spajanja: " + Ex.Message, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Hand); tbSifra.Clear(); tbSifra.Focus(); return; }
                     try {
                         // The inner join on MGrupe means an article whose Grupa has no matching
                         // MGrupe.Sifra returns no rows and is reported as not existing.
                         SqlCommand cmd = new SqlCommand("SELECT        SIFMAT.ŠifraMat, SIFMAT.NazivMat, SIFMAT.Grupa, MGrupe.Naziv " +
                             "FROM SIFMAT INNER JOIN MGrupe ON SIFMAT.Grupa = MGrupe.Sifra " +
-                            "WHERE(SIFMAT.ŠifraMat = @SifraMat)", kon);
+                            "WHERE(SIFMAT.ŠifraMat = @SifraMat AND SIFMAT.BrojPoduzeca = 1)", kon);
                         cmd.Parameters.AddWithValue("@SifraMat", tbSifra.Text);
                         // The reader is not closed before kon.Close(). Closing the connection ends
                         // it, and the next Open starts clean.
@@ -64,9 +62,8 @@ namespace almeFen {
             }
         }
         private void btnSnimi_Click(object sender, EventArgs e) {
-            Ping pingSender = new Ping();
-            if (pingSender.Send(Prijava.Server).Status == IPStatus.Success) {
-                try { kon.Open(); } catch (Exception Ex) { MessageBox.Show("Greška spajanja: " + Ex.Message, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Hand); btnSnimi.Focus(); }
+            if (Prijava.ServerOdgovara()) {
+                try { kon.Open(); } catch (Exception Ex) { MessageBox.Show("Greška spajanja: " + Ex.Message, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Hand); btnSnimi.Focus(); return; }
                 try {
                     // Rows are matched on BrojPoduzeca = 1 as well as the article code, so an
                     // article stored under any other value of BrojPoduzeca is not updated and the
@@ -98,9 +95,8 @@ namespace almeFen {
         }
         private void tbSifraNoveGrupe_KeyDown(object sender, KeyEventArgs e) {
             if (e.KeyCode == Keys.Return || e.KeyCode == Keys.Return) {
-                Ping pingSender = new Ping();
-                if (pingSender.Send(Prijava.Server).Status == IPStatus.Success) {
-                    try { kon.Open(); } catch (Exception Ex) { MessageBox.Show("Greška spajanja: " + Ex.Message, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Hand); tbSifraNoveGrupe.Clear(); tbSifraNoveGrupe.Focus(); }
+                if (Prijava.ServerOdgovara()) {
+                    try { kon.Open(); } catch (Exception Ex) { MessageBox.Show("Greška spajanja: " + Ex.Message, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Hand); tbSifraNoveGrupe.Clear(); tbSifraNoveGrupe.Focus(); return; }
                     try {
                         SqlCommand cmd = new SqlCommand("SELECT Sifra, Naziv from MGrupe where Sifra = @Sifra", kon);
                         cmd.Parameters.AddWithValue("@Sifra", tbSifraNoveGrupe.Text);

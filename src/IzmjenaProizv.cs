@@ -53,10 +53,9 @@ namespace almeFen
             // The lookup runs only when Enter is pressed in the item code field.
             if (e.KeyCode == Keys.Return || e.KeyCode == Keys.Return)
             {
-                Ping pingvAdrese = new Ping();
                 // The server must answer a ping before any database work starts. Otherwise the
                 // operator is told to check the connection and the input is cleared.
-                if (pingvAdrese.Send(Prijava.Server).Status == IPStatus.Success)
+                if (Prijava.ServerOdgovara())
                 {
                     try
                     {
@@ -67,12 +66,13 @@ namespace almeFen
                         MessageBox.Show("Greška spajanja: " + izuzetak.Message, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         tbSifra.Clear();
                         tbSifra.Focus();
+                        return;
                     }
                     try
                     {
                         // Because this is an INNER JOIN, an item whose manufacturer code has no
                         // KOMITENT row is reported below as a non-existent item.
-                        SqlCommand Sifra = new SqlCommand("SELECT SIFMAT.ŠifraMat, SIFMAT.NazivMat, SIFMAT.Proizvođač, KOMITENT.ImeKomit1 FROM SIFMAT INNER JOIN KOMITENT ON SIFMAT.Proizvođač = KOMITENT.SifKomit WHERE (SIFMAT.ŠifraMat = @Sifra)", kon);
+                        SqlCommand Sifra = new SqlCommand("SELECT SIFMAT.ŠifraMat, SIFMAT.NazivMat, SIFMAT.Proizvođač, KOMITENT.ImeKomit1 FROM SIFMAT INNER JOIN KOMITENT ON SIFMAT.Proizvođač = KOMITENT.SifKomit WHERE (SIFMAT.ŠifraMat = @Sifra AND SIFMAT.BrojPoduzeca = 1)", kon);
                         Sifra.Parameters.AddWithValue("@Sifra", tbSifra.Text);
                         SqlDataReader Citac = Sifra.ExecuteReader();
                         if (Citac.HasRows)
@@ -134,8 +134,7 @@ namespace almeFen
             // field.
             if (e.KeyCode == Keys.Return || e.KeyCode == Keys.Return)
             {
-                Ping pingvAdrese = new Ping();
-                if (pingvAdrese.Send(Prijava.Server).Status == IPStatus.Success)
+                if (Prijava.ServerOdgovara())
                 {
                     try
                     {
@@ -146,6 +145,7 @@ namespace almeFen
                         MessageBox.Show("Greška spajanja: " + izuzetak.Message, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         tbSifraNovogProizvodjaca.Clear();
                         tbSifraNovogProizvodjaca.Focus();
+                        return;
                     }
                     try
                     {
@@ -200,8 +200,7 @@ namespace almeFen
 
         private void btnSnimi_Click(object sender, EventArgs e)
         {
-            Ping pingvAdrese = new Ping();
-            if (pingvAdrese.Send(Prijava.Server).Status == IPStatus.Success)
+            if (Prijava.ServerOdgovara())
             {
                 try
                 {
@@ -213,6 +212,7 @@ namespace almeFen
                     // After a failed open or a failed update the form stays open with Save still
                     // enabled, so the operator can retry.
                     btnSnimi.Focus();
+                    return;
                 }
                 try
                 {

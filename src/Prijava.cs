@@ -14,6 +14,23 @@ namespace almeFen
         public static string Server = ConfigurationManager.AppSettings["Server"];
         SqlConnection kon = new SqlConnection(Prijava.KonText);
 
+        /// <summary>
+        /// True when the server answers a ping. A ping that cannot be sent at all, as on a machine
+        /// with no usable network, counts as no answer.
+        /// </summary>
+        public static bool ServerOdgovara()
+        {
+            try
+            {
+                using (Ping ping = new Ping())
+                    return ping.Send(Prijava.Server).Status == IPStatus.Success;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
         public Prijava()
         {
             InitializeComponent();
@@ -45,9 +62,7 @@ namespace almeFen
         {
             if (e.KeyCode == Keys.Enter || e.KeyCode == Keys.Return)
             {
-                Ping ping = new Ping();
-                PingReply reply = ping.Send(Prijava.Server);
-                if (reply.Status == IPStatus.Success)
+                if (Prijava.ServerOdgovara())
                 {
                     try
                     {
@@ -56,6 +71,7 @@ namespace almeFen
                     catch (Exception ex)
                     {
                         MessageBox.Show("Greška spajanja: " + ex.Message, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                        return;
                     }
 
                     try
@@ -137,10 +153,7 @@ namespace almeFen
         {
             if (txtLozinka.Text != "")
             {
-                Ping ping = new Ping();
-                PingReply reply = ping.Send(Prijava.Server);
-
-                if (reply.Status == IPStatus.Success)
+                if (Prijava.ServerOdgovara())
                 {
                     try
                     {
@@ -149,6 +162,7 @@ namespace almeFen
                     catch (Exception ex)
                     {
                         MessageBox.Show("Greška spajanja: " + ex.Message, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                        return;
                     }
 
                     try

@@ -102,7 +102,8 @@ namespace almeFen
 
             rtbLogGreske.Clear();
 
-            llInfo.Text = "Završeno: " + ((tspgbUvoz.Value / tspgbUvoz.Maximum) * 100).ToString() + "%";
+            // A file with no rows leaves Maximum at 0, which would divide by zero.
+            llInfo.Text = "Završeno: " + (tspgbUvoz.Maximum == 0 ? 0 : (tspgbUvoz.Value / tspgbUvoz.Maximum) * 100).ToString() + "%";
 
             //konekcija sa bazom
             try
@@ -139,7 +140,7 @@ namespace almeFen
                         // and @GR. The barcode is counted in both SIFMAT and SifmatBC and must be
                         // absent from both. A blank barcode cell passes, but only after its count
                         // query has run.
-                        if (Convert.ToInt32(new SqlCommand("declare @SM nvarchar(20) set @SM = LEFT(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(@UlazSM, ' ', ''), '  ', ' '), CHAR(1), ''), CHAR(3), ''), CHAR(4), ''), CHAR(5), ''), CHAR(6), ''), CHAR(7), ''), CHAR(8), ''), CHAR(9), ''), CHAR(10), ''), CHAR(11), ''), CHAR(12), ''), CHAR(13), ''), CHAR(14), ''), CHAR(15), ''), CHAR(16), ''), CHAR(17), ''), CHAR(18), ''), CHAR(19), ''), CHAR(20), ''), CHAR(21), ''), CHAR(22), ''), CHAR(23), ''), CHAR(24), ''), CHAR(25), ''), CHAR(26), ''), CHAR(27), ''), CHAR(33), ''), CHAR(34), ''), CHAR(35), ''), CHAR(36), ''), CHAR(37), ''), CHAR(38), ''), CHAR(39), ''), CHAR(40), ''), CHAR(41), ''), CHAR(42), ''), CHAR(43), 'plus'), CHAR(44), ''), CHAR(46), ''), CHAR(47), ''), CHAR(58), ''), CHAR(59), ''), CHAR(60), ''), CHAR(61), ''), CHAR(62), ''), CHAR(63), ''), CHAR(64), ''), CHAR(91), ''), CHAR(92), ''), CHAR(93), ''), CHAR(94), ''), CHAR(95), ''), CHAR(96), ''), '¸', ''), ' ', ''), 20) select COUNT(ŠifraMat) from SIFMAT where ŠifraMat = @SM", kon) { Parameters = { new SqlParameter("@UlazSM", dr[0].ToString()) } }.ExecuteScalar()) == 0)
+                        if (Convert.ToInt32(new SqlCommand("declare @SM nvarchar(20) set @SM = LEFT(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(@UlazSM, ' ', ''), '  ', ' '), CHAR(1), ''), CHAR(3), ''), CHAR(4), ''), CHAR(5), ''), CHAR(6), ''), CHAR(7), ''), CHAR(8), ''), CHAR(9), ''), CHAR(10), ''), CHAR(11), ''), CHAR(12), ''), CHAR(13), ''), CHAR(14), ''), CHAR(15), ''), CHAR(16), ''), CHAR(17), ''), CHAR(18), ''), CHAR(19), ''), CHAR(20), ''), CHAR(21), ''), CHAR(22), ''), CHAR(23), ''), CHAR(24), ''), CHAR(25), ''), CHAR(26), ''), CHAR(27), ''), CHAR(33), ''), CHAR(34), ''), CHAR(35), ''), CHAR(36), ''), CHAR(37), ''), CHAR(38), ''), CHAR(39), ''), CHAR(40), ''), CHAR(41), ''), CHAR(42), ''), CHAR(43), ''), CHAR(44), ''), CHAR(47), ''), CHAR(58), ''), CHAR(59), ''), CHAR(60), ''), CHAR(61), ''), CHAR(62), ''), CHAR(63), ''), CHAR(64), ''), CHAR(91), ''), CHAR(92), ''), CHAR(93), ''), CHAR(94), ''), CHAR(96), ''), '¸', ''), ' ', ''), 20) select COUNT(ŠifraMat) from SIFMAT where ŠifraMat = @SM", kon) { Parameters = { new SqlParameter("@UlazSM", dr[0].ToString()) } }.ExecuteScalar()) == 0)
                         if (Regex.Replace(dr[6].ToString(), @"[^0-9]", "") != "")      //da proizvođač ne bude prazan
                             if (Convert.ToInt32(new SqlCommand("declare @PR bigint set @PR = " + Regex.Replace(dr[6].ToString(), @"[^0-9]", "") + " select COUNT(SifKomit) from KOMITENT where SifKomit = @PR", kon).ExecuteScalar()) == 1 && dr[6].ToString() != "" && dr[6].ToString() != "0")      //Da li proizvođač postoji
                                 if (Regex.Replace(dr[7].ToString(), @"[^0-9]", "") != "")      //da dobavljac ne bude prazan
@@ -316,8 +317,17 @@ namespace almeFen
 
         private void bgwUvezi_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
-            rtbLogGreske.AppendText("Uvoz artikala završen, molim provjerite." + Environment.NewLine);
-            llInfo.Text = "Uvoz artikala završen, molim provjerite. Spreman za rad.";
+            // An exception that escaped Uvoz is shown instead of the completion message.
+            if (e.Error != null)
+            {
+                MessageBox.Show(@"Greška prilikom uvoza artikala!" + Environment.NewLine + e.Error, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                llInfo.Text = "Greška prilikom uvoza artikala! Spreman za rad.";
+            }
+            else
+            {
+                rtbLogGreske.AppendText("Uvoz artikala završen, molim provjerite." + Environment.NewLine);
+                llInfo.Text = "Uvoz artikala završen, molim provjerite. Spreman za rad.";
+            }
             msAlati.Enabled = true;
             gbGlavna.Enabled = true;
 

@@ -31,12 +31,9 @@ namespace almeFen
             if (e.KeyCode == Keys.Enter || e.KeyCode == Keys.Return)
             {
                 // Provjera konekcije na server
-                System.Net.NetworkInformation.Ping myPing = new System.Net.NetworkInformation.Ping();
-                String host = Prijava.Server;
-                System.Net.NetworkInformation.PingReply reply = myPing.Send(host);
                 // The database is reached only when the server answers the ping. Otherwise the
                 // code field is cleared for a new attempt.
-                if (reply.Status == System.Net.NetworkInformation.IPStatus.Success)
+                if (Prijava.ServerOdgovara())
                 {
                     // Otvaranje konekcije na bazu
                     try
@@ -48,12 +45,13 @@ namespace almeFen
                         MessageBox.Show("Greška spajanja: " + eKonekcija.Message, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         tbSifra.Clear();
                         tbSifra.Focus();
+                        return;
                     }
 
                     // Dohvat artikala
                     try
                     {
-                        System.Data.SqlClient.SqlCommand queryDohvatiArtikle = new System.Data.SqlClient.SqlCommand("SELECT ŠifraMat, NazivMat, ZabranaUlaza FROM SIFMAT WHERE ŠifraMat = @SM", kon);
+                        System.Data.SqlClient.SqlCommand queryDohvatiArtikle = new System.Data.SqlClient.SqlCommand("SELECT ŠifraMat, NazivMat, ZabranaUlaza FROM SIFMAT WHERE ŠifraMat = @SM AND BrojPoduzeca = 1", kon);
                         queryDohvatiArtikle.Parameters.AddWithValue("@SM", tbSifra.Text);
                         System.Data.SqlClient.SqlDataReader readerDohvatiArtikle = queryDohvatiArtikle.ExecuteReader();
                         // Ako se pronašao artikl
@@ -118,10 +116,7 @@ namespace almeFen
         private void btnSnimi_Click(object sender, EventArgs e)
         {
             // Provjera konekcije na server
-            System.Net.NetworkInformation.Ping myPing = new System.Net.NetworkInformation.Ping();
-            String host = Prijava.Server;
-            System.Net.NetworkInformation.PingReply reply = myPing.Send(host);
-            if (reply.Status == System.Net.NetworkInformation.IPStatus.Success)
+            if (Prijava.ServerOdgovara())
             {
                 // Otvaranje konekcije na bazu
                 try
@@ -132,14 +127,15 @@ namespace almeFen
                 {
                     MessageBox.Show("Greška spajanja: " + eKonekcija.Message, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     btnSnimi.Focus();
+                    return;
                 }
 
                 // Ažuriranje artikala
                 try
                 {
                     // Besides the article code, the update also filters on BrojPoduzeca, fixed to
-                    // 1 here, while the lookup query does not. The count shown afterwards is the
-                    // number of rows this statement changed.
+                    // 1 here as in the lookup query. The count shown afterwards is the number of
+                    // rows this statement changed.
                     System.Data.SqlClient.SqlCommand queryAzurirajArtikl = new System.Data.SqlClient.SqlCommand("declare @BP int set @BP = 1 UPDATE SIFMAT SET ZabranaUlaza = @ZU, Operater = @OP where BrojPoduzeca = @BP AND ŠifraMat = @SM", kon);
                     // Declared length 20 for the code, while tbSifra accepts up to 100 characters.
                     queryAzurirajArtikl.Parameters.Add("@SM", System.Data.SqlDbType.NVarChar, 20).Value = tbSifra.Text;

@@ -42,13 +42,14 @@ namespace almeFen
         {
             try
             {
-                // A failed Open is only reported. The query below then fails too and shows its own
-                // message, so the form still opens with no suggestions.
+                // A failed Open is reported and the query is skipped, so the form still opens
+                // with no suggestions.
                 kon.Open();
             }
             catch (Exception ex)
             {
                 MessageBox.Show("Greška u povezivanju na server!" + Environment.NewLine + "Greška: " + ex, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
             }
             try
             {
@@ -94,6 +95,7 @@ namespace almeFen
             catch (Exception ex)
             {
                 MessageBox.Show("Greška u povezivanju na server!" + Environment.NewLine + "Greška: " + ex, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
             }
             try
             {
@@ -147,6 +149,7 @@ namespace almeFen
             catch (Exception ex)
             {
                 MessageBox.Show("Greška u povezivanju na server!" + Environment.NewLine + "Greška: " + ex, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
             }
             try
             {
@@ -233,6 +236,8 @@ namespace almeFen
                         MessageBox.Show("Ne mogu pristupiti datoteci, vjerovatno je već koristite ili je neispravna!" + Environment.NewLine + "Molim zatvorite ili provjerite dokument pa pokušajte ponovo.", "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         tbPredlozak.Clear();
                         btnPredlozak.Select();
+                        // The unrepaired file is not checked or accepted.
+                        return;
                     }
 
                     try
@@ -567,10 +572,11 @@ namespace almeFen
                 while (!csvReader.EndOfStream)
                 {
                     string[] rows = csvReader.ReadLine().Split(';');
+                    // The file was rejoined to nine fields a line when it was chosen, except for a
+                    // last line that ran out of input. Such a short or blank line is left out.
+                    if (rows.Length < rows_csv.Length)
+                        continue;
                     DataRow dr = dt.NewRow();
-                    // Each line must have at least nine fields, or rows[i] throws. The file was
-                    // rejoined to that count when it was chosen, except for a last line that ran
-                    // out of input.
                     for (int i = 0; i < rows_csv.Length; i++)
                     {
                         dr[i + 1] = rows[i];

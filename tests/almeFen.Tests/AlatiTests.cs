@@ -45,6 +45,26 @@ namespace almeFen.Tests
         }
 
         [Fact]
+        public void ServerThatCannotBePingedIsReported()
+        {
+            string server = Prijava.Server;
+            Prijava.Server = "nema.invalid";
+            try
+            {
+                using (var glavni = new SifriranjeArtikala("MARKO"))
+                {
+                    var prozor = Otvori(glavni, "izmjenaDobavljačaToolStripMenuItem");
+                    Assert.Equal(new[] { "Provjerite konekciju na server..." }, Unesi(prozor, "tbSifra", "A3", "tbSifra_PreviewKeyDown"));
+                    Assert.Equal("", Ui.Field<TextBox>(prozor, "tbSifra").Text);
+                }
+            }
+            finally
+            {
+                Prijava.Server = server;
+            }
+        }
+
+        [Fact]
         public void EntryBanIsTickedAndSaved()
         {
             using (var glavni = new SifriranjeArtikala("MARKO"))

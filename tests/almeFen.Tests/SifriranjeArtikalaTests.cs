@@ -80,6 +80,38 @@ namespace almeFen.Tests
         }
 
         [Fact]
+        public void CodeIsLookedUpAsTheInsertStoresIt()
+        {
+            using (var glavni = new SifriranjeArtikala("MARKO"))
+            {
+                glavni.Show();
+                var poruke = Uvezi(glavni, Zaglavlje,
+                    "A.1;3850081;Naziv;1;1;GR12;42;301;10",
+                    "A.1;3850082;Naziv;1;1;GR12;42;301;10",
+                    "A+1;3850083;Naziv;1;1;GR12;42;301;10");
+                baza.Upit("delete from SIFMAT where ŠifraMat = 'A.1'");
+                Assert.Empty(poruke);
+                Assert.Equal(new[] {
+                    "Artikal: A.1 šifriran uspješno, sve OK. Dodano 1 redova.",
+                    "Artikal: A.1 već postoji i preskače se! Molim ispraviti isti i ponoviti.",
+                    "Artikal: A+1 već postoji i preskače se! Molim ispraviti isti i ponoviti.",
+                    "Uvoz artikala završen, molim provjerite.",
+                    "" }, Ui.Field<RichTextBox>(glavni, "rtbLogGreske").Lines);
+            }
+        }
+
+        [Fact]
+        public void FileWithOnlyTheHeaderIsImportedWithNoError()
+        {
+            using (var glavni = new SifriranjeArtikala("MARKO"))
+            {
+                glavni.Show();
+                Assert.Empty(Uvezi(glavni, Zaglavlje));
+                Assert.Equal(new[] { "Uvoz artikala završen, molim provjerite.", "" }, Ui.Field<RichTextBox>(glavni, "rtbLogGreske").Lines);
+            }
+        }
+
+        [Fact]
         public void FileWithAWrongHeaderIsRefusedAndNothingIsInserted()
         {
             using (var glavni = new SifriranjeArtikala("MARKO"))

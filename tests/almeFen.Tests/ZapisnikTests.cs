@@ -101,7 +101,7 @@ namespace almeFen.Tests
         {
             var zapisnik = Otvori();
             Assert.Empty(OdaberiPredlozak(zapisnik, new[] { Zaglavlje }.Concat(Enumerable.Range(1, 30)
-                .Select(i => "S" + i + ";38500" + i + ";Artikal broj " + i + ";1.234,5;" + i + ",5;1;42;301;10")).ToArray()));
+                .Select(i => "S" + i + ";38500" + i + ";Artikal broj " + i + ";1.234,5;" + i + ",5;1;42;301;10")).Concat(new[] { "" }).ToArray()));
             Ui.Field<TextBox>(zapisnik, "tbProizvodjac").Text = "Proizvođač d.o.o.";
             Ui.Field<TextBox>(zapisnik, "tbDobavljac").Text = "Dobavljač d.o.o.";
             Ui.Field<TextBox>(zapisnik, "tbKategorija").Text = "Pića";
