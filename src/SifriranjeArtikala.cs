@@ -103,7 +103,7 @@ namespace almeFen
             rtbLogGreske.Clear();
 
             // A file with no rows leaves Maximum at 0, which would divide by zero.
-            llInfo.Text = "Završeno: " + (tspgbUvoz.Maximum == 0 ? 0 : (tspgbUvoz.Value / tspgbUvoz.Maximum) * 100).ToString() + "%";
+            llInfo.Text = "Završeno: " + (tspgbUvoz.Maximum == 0 ? 0 : tspgbUvoz.Value * 100 / tspgbUvoz.Maximum).ToString() + "%";
 
             //konekcija sa bazom
             try
@@ -164,7 +164,7 @@ namespace almeFen
                                         // with name "Mlijeko 1L" gives "A12 Mlijeko 1L". @FP is
                                         // one above the highest FiskPLU and is read afresh for
                                         // every row, after the previous row's insert. On an empty
-                                        // SIFMAT, MAX gives NULL, and so does @FP. @OP is
+                                        // SIFMAT, MAX gives NULL and @FP starts at 1. @OP is
                                         // nvarchar(10), so a 12-character operator name is stored
                                         // as its first 10.
                                         SqlCommand naredba = new SqlCommand("" +
@@ -179,7 +179,7 @@ namespace almeFen
                                             "declare @GR nvarchar(6) set @GR = LEFT(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(@UlazGR, ' ', ''), '  ', ' '), CHAR(1), ''), CHAR(3), ''), CHAR(4), ''), CHAR(5), ''), CHAR(6), ''), CHAR(7), ''), CHAR(8), ''), CHAR(9), ''), CHAR(10), ''), CHAR(11), ''), CHAR(12), ''), CHAR(13), ''), CHAR(14), ''), CHAR(15), ''), CHAR(16), ''), CHAR(17), ''), CHAR(18), ''), CHAR(19), ''), CHAR(20), ''), CHAR(21), ''), CHAR(22), ''), CHAR(23), ''), CHAR(24), ''), CHAR(25), ''), CHAR(26), ''), CHAR(27), ''), CHAR(33), ''), CHAR(34), ''), CHAR(35), ''), CHAR(36), ''), CHAR(37), ''), CHAR(38), ''), CHAR(39), ''), CHAR(40), ''), CHAR(41), ''), CHAR(42), ''), CHAR(43), ''), CHAR(44), ''), CHAR(46), ' '), CHAR(47), ''), CHAR(58), ''), CHAR(59), ''), CHAR(60), ''), CHAR(61), ''), CHAR(62), ''), CHAR(63), ''), CHAR(64), ''), CHAR(91), ''), CHAR(92), ''), CHAR(93), ''), CHAR(94), ''), CHAR(95), ''), CHAR(96), ''), '¸', ''), ' ', ''), 6) " +
                                             "declare @PR int set @PR = " + Regex.Replace(dr[6].ToString(), @"[^0-9]", "") + " " +
                                             "declare @DO int set @DO = " + Regex.Replace(dr[7].ToString(), @"[^0-9]", "") + " " +
-                                            "declare @FP int select @FP = MAX(ISNULL(FiskPLU, 0)) + 1 FROM SIFMAT " +
+                                            "declare @FP int select @FP = ISNULL(MAX(FiskPLU), 0) + 1 FROM SIFMAT " +
                                             "declare @OP nvarchar(10) set @OP = @UlazOP " +
                                             "INSERT INTO SIFMAT(BrojPoduzeca, ŠifraMat, BarCode, KatalBroj, NazivMat, FiskNaziv, CijenaMat, MPC, MPC2, T_Broj, Usluga, RabSkupina, Grupa, Proizvođač, Dobavljač, FiskPLU, Neaktivan, Operater) VALUES(@BP, @SM, @BC, '', @NM, @FN, @CM, @MPC, @MPC, 'PDV', 0, 0, @GR, @PR, @DO, @FP, 0, @OP)", kon);
                                         naredba.Parameters.AddWithValue("@UlazSM", dr[0].ToString());
@@ -200,12 +200,12 @@ namespace almeFen
                                         // in red by the catch below.
                                         rtbLogGreske.AppendText("Artikal: " + dr[0].ToString() + " šifriran uspješno, sve OK. Dodano " + naredba.ExecuteNonQuery() + " redova." + Environment.NewLine);
                                         tspgbUvoz.PerformStep();
-                                        llInfo.Text = "Završeno: " + ((tspgbUvoz.Value / tspgbUvoz.Maximum) * 100).ToString() + "%";
+                                        llInfo.Text = "Završeno: " + (tspgbUvoz.Value * 100 / tspgbUvoz.Maximum).ToString() + "%";
                                     }
                                     else
                                     {
                                         tspgbUvoz.PerformStep();
-                                        llInfo.Text = "Završeno: " + ((tspgbUvoz.Value / tspgbUvoz.Maximum) * 100).ToString() + "%";
+                                        llInfo.Text = "Završeno: " + (tspgbUvoz.Value * 100 / tspgbUvoz.Maximum).ToString() + "%";
                                         rtbLogGreske.Select(rtbLogGreske.TextLength, 0);
                                         rtbLogGreske.SelectionColor = System.Drawing.Color.Red;
                                         rtbLogGreske.AppendText("Artikal: " + dr[0].ToString() + " se preskače jer je BarCode " + dr[1].ToString() + " već zauzet! Molim ispraviti isti i ponoviti." + Environment.NewLine);
@@ -213,7 +213,7 @@ namespace almeFen
                                     else
                                     {
                                         tspgbUvoz.PerformStep();
-                                        llInfo.Text = "Završeno: " + ((tspgbUvoz.Value / tspgbUvoz.Maximum) * 100).ToString() + "%";
+                                        llInfo.Text = "Završeno: " + (tspgbUvoz.Value * 100 / tspgbUvoz.Maximum).ToString() + "%";
                                         rtbLogGreske.Select(rtbLogGreske.TextLength, 0);
                                         rtbLogGreske.SelectionColor = System.Drawing.Color.Red;
                                         rtbLogGreske.AppendText("Artikal: " + dr[0].ToString() + " se preskače jer grupa " + dr[5].ToString() + " ne postoji! Molim ispraviti isti i ponoviti." + Environment.NewLine);
@@ -221,7 +221,7 @@ namespace almeFen
                                 else
                                 {
                                     tspgbUvoz.PerformStep();
-                                    llInfo.Text = "Završeno: " + ((tspgbUvoz.Value / tspgbUvoz.Maximum) * 100).ToString() + "%";
+                                    llInfo.Text = "Završeno: " + (tspgbUvoz.Value * 100 / tspgbUvoz.Maximum).ToString() + "%";
                                     rtbLogGreske.Select(rtbLogGreske.TextLength, 0);
                                     rtbLogGreske.SelectionColor = System.Drawing.Color.Red;
                                     rtbLogGreske.AppendText("Artikal: " + dr[0].ToString() + " se preskače jer polje grupe ne smije biti prazno! Molim ispraviti isti i ponoviti." + Environment.NewLine);
@@ -230,7 +230,7 @@ namespace almeFen
                             else
                             {
                                 tspgbUvoz.PerformStep();
-                                llInfo.Text = "Završeno: " + ((tspgbUvoz.Value / tspgbUvoz.Maximum) * 100).ToString() + "%";
+                                llInfo.Text = "Završeno: " + (tspgbUvoz.Value * 100 / tspgbUvoz.Maximum).ToString() + "%";
                                 rtbLogGreske.Select(rtbLogGreske.TextLength, 0);
                                 rtbLogGreske.SelectionColor = System.Drawing.Color.Red;
                                 rtbLogGreske.AppendText("Artikal: " + dr[0].ToString() + " se preskače jer dobavljač " + dr[7].ToString() + " ne postoji! Molim ispraviti isti i ponoviti." + Environment.NewLine);
@@ -238,7 +238,7 @@ namespace almeFen
                         else
                         {
                             tspgbUvoz.PerformStep();
-                            llInfo.Text = "Završeno: " + ((tspgbUvoz.Value / tspgbUvoz.Maximum) * 100).ToString() + "%";
+                            llInfo.Text = "Završeno: " + (tspgbUvoz.Value * 100 / tspgbUvoz.Maximum).ToString() + "%";
                             rtbLogGreske.Select(rtbLogGreske.TextLength, 0);
                             rtbLogGreske.SelectionColor = System.Drawing.Color.Red;
                             rtbLogGreske.AppendText("Artikal: " + dr[0].ToString() + " se preskače jer polje dobavljača ne smije biti prazno! Molim ispraviti isti i ponoviti." + Environment.NewLine);
@@ -246,7 +246,7 @@ namespace almeFen
                     else
                     {
                         tspgbUvoz.PerformStep();
-                        llInfo.Text = "Završeno: " + ((tspgbUvoz.Value / tspgbUvoz.Maximum) * 100).ToString() + "%";
+                        llInfo.Text = "Završeno: " + (tspgbUvoz.Value * 100 / tspgbUvoz.Maximum).ToString() + "%";
                         rtbLogGreske.Select(rtbLogGreske.TextLength, 0);
                         rtbLogGreske.SelectionColor = System.Drawing.Color.Red;
                         rtbLogGreske.AppendText("Artikal: " + dr[0].ToString() + " se preskače jer proizvođač " + dr[6].ToString() + " ne postoji! Molim ispraviti isti i ponoviti." + Environment.NewLine);
@@ -254,7 +254,7 @@ namespace almeFen
                 else
                 {
                     tspgbUvoz.PerformStep();
-                    llInfo.Text = "Završeno: " + ((tspgbUvoz.Value / tspgbUvoz.Maximum) * 100).ToString() + "%";
+                    llInfo.Text = "Završeno: " + (tspgbUvoz.Value * 100 / tspgbUvoz.Maximum).ToString() + "%";
                     rtbLogGreske.Select(rtbLogGreske.TextLength, 0);
                     rtbLogGreske.SelectionColor = System.Drawing.Color.Red;
                     rtbLogGreske.AppendText("Artikal: " + dr[0].ToString() + " se preskače jer polje proizvođača ne smije biti prazno! Molim ispraviti isti i ponoviti." + Environment.NewLine);
@@ -262,7 +262,7 @@ namespace almeFen
                 else
                 {
                     tspgbUvoz.PerformStep();
-                    llInfo.Text = "Završeno: " + ((tspgbUvoz.Value / tspgbUvoz.Maximum) * 100).ToString() + "%";
+                    llInfo.Text = "Završeno: " + (tspgbUvoz.Value * 100 / tspgbUvoz.Maximum).ToString() + "%";
                     rtbLogGreske.Select(rtbLogGreske.TextLength, 0);
                     rtbLogGreske.SelectionColor = System.Drawing.Color.Red;
                     rtbLogGreske.AppendText("Artikal: " + dr[0].ToString() + " već postoji i preskače se! Molim ispraviti isti i ponoviti." + Environment.NewLine);
@@ -272,7 +272,7 @@ namespace almeFen
                     catch (Exception ex)
                     {
                         tspgbUvoz.PerformStep();
-                        llInfo.Text = "Završeno: " + ((tspgbUvoz.Value / tspgbUvoz.Maximum) * 100).ToString() + "%";
+                        llInfo.Text = "Završeno: " + (tspgbUvoz.Value * 100 / tspgbUvoz.Maximum).ToString() + "%";
                         rtbLogGreske.Select(rtbLogGreske.TextLength, 0);
                         rtbLogGreske.SelectionColor = System.Drawing.Color.Red;
                         // Any failure in the checks or the insert for one row, such as a
@@ -284,7 +284,7 @@ namespace almeFen
                 else
                 {
                     tspgbUvoz.PerformStep();
-                    llInfo.Text = "Završeno: " + ((tspgbUvoz.Value / tspgbUvoz.Maximum) * 100).ToString() + "%";
+                    llInfo.Text = "Završeno: " + (tspgbUvoz.Value * 100 / tspgbUvoz.Maximum).ToString() + "%";
                     rtbLogGreske.Select(rtbLogGreske.TextLength, 0);
                     rtbLogGreske.SelectionColor = System.Drawing.Color.Red;
                     rtbLogGreske.AppendText("Šifra artikla ne smije biti prazna, preskače se red! Provjerite i ponovite isti!" + Environment.NewLine);
