@@ -438,17 +438,17 @@ namespace almeFen
                 tabela.SpacingAfter = 2f;
 
                 //PdfPCell Header
-                PdfPCell nobelassouteh = new PdfPCell(new Phrase("\"BELROVO\" d.o.o. Primjergrad" + Environment.NewLine + " Adresa: Primjerna ulica 1" + Environment.NewLine + " Mjesto: 00000 - Primjergrad" + Environment.NewLine + " Štampano: " + DateTime.Now.ToString("dddd, dd.MM.yyyy") + ".godine", header11font));
-                nobelassouteh.HorizontalAlignment = 0; //0-lijevo, 1-centar, 2-desno
-                nobelassouteh.VerticalAlignment = 4; //0 or 4-gore, 5-sredina, 6-dolje
-                nobelassouteh.FixedHeight = 50f;
+                PdfPCell firma = new PdfPCell(new Phrase("\"BELROVO\" d.o.o. Primjergrad" + Environment.NewLine + " Adresa: Primjerna ulica 1" + Environment.NewLine + " Mjesto: 00000 - Primjergrad" + Environment.NewLine + " Štampano: " + DateTime.Now.ToString("dddd, dd.MM.yyyy") + ".godine", header11font));
+                firma.HorizontalAlignment = 0; //0-lijevo, 1-centar, 2-desno
+                firma.VerticalAlignment = 4; //0 or 4-gore, 5-sredina, 6-dolje
+                firma.FixedHeight = 50f;
                 // Thick bottom and right borders (2 points) against 0.1-point top and left borders
                 // give the company block a shadowed box.
-                nobelassouteh.BorderWidthBottom = .5f * 4f;
-                nobelassouteh.BorderWidthLeft = 0.1f;
-                nobelassouteh.BorderWidthTop = 0.1f;
-                nobelassouteh.BorderWidthRight = .5f * 4f;
-                tabela.AddCell(nobelassouteh);
+                firma.BorderWidthBottom = .5f * 4f;
+                firma.BorderWidthLeft = 0.1f;
+                firma.BorderWidthTop = 0.1f;
+                firma.BorderWidthRight = .5f * 4f;
+                tabela.AddCell(firma);
 
                 PdfPCell cell = new PdfPCell(new Phrase("ZAPISNIK O ULISTAVANJU NOVIH ARTIKALA", header10boldfont));
                 cell.HorizontalAlignment = 1; //0-lijevo, 1-centar, 2-desno
@@ -471,78 +471,78 @@ namespace almeFen
             {
                 // Two columns of 70 and 700 points give a label column and a value column for
                 // producer, supplier and category.
-                PdfPTable poldesniswr = new PdfPTable(2);
+                PdfPTable podzaglavlje = new PdfPTable(2);
 
-                poldesniswr.TotalWidth = 770f;
-                poldesniswr.LockedWidth = true;
+                podzaglavlje.TotalWidth = 770f;
+                podzaglavlje.LockedWidth = true;
                 float[] widths = new float[] { 70f, 700f };
-                poldesniswr.SetWidths(widths);
-                poldesniswr.HorizontalAlignment = 0;
-                poldesniswr.SpacingBefore = 2f;
-                poldesniswr.SpacingAfter = 2f;
+                podzaglavlje.SetWidths(widths);
+                podzaglavlje.HorizontalAlignment = 0;
+                podzaglavlje.SpacingBefore = 2f;
+                podzaglavlje.SpacingAfter = 2f;
 
-                PdfPCell poldesniodn = new PdfPCell(new Phrase("Proizvođač:", header12boldfont));
-                poldesniodn.HorizontalAlignment = 0; //0-lijevo, 1-centar, 2-desno
-                poldesniodn.VerticalAlignment = 5; //0 or 4-gore, 5-sredina, 6-dolje
-                poldesniodn.FixedHeight = 15f;
-                poldesniodn.BorderWidthBottom = .5f * 0f;
-                poldesniodn.BorderWidthLeft = .5f * 0f;
-                poldesniodn.BorderWidthTop = .5f * 0f;
-                poldesniodn.BorderWidthRight = .5f * 0f;
-                poldesniswr.AddCell(poldesniodn);
+                PdfPCell proizvodjacNaslov = new PdfPCell(new Phrase("Proizvođač:", header12boldfont));
+                proizvodjacNaslov.HorizontalAlignment = 0; //0-lijevo, 1-centar, 2-desno
+                proizvodjacNaslov.VerticalAlignment = 5; //0 or 4-gore, 5-sredina, 6-dolje
+                proizvodjacNaslov.FixedHeight = 15f;
+                proizvodjacNaslov.BorderWidthBottom = .5f * 0f;
+                proizvodjacNaslov.BorderWidthLeft = .5f * 0f;
+                proizvodjacNaslov.BorderWidthTop = .5f * 0f;
+                proizvodjacNaslov.BorderWidthRight = .5f * 0f;
+                podzaglavlje.AddCell(proizvodjacNaslov);
 
-                PdfPCell poldesniwtd = new PdfPCell(new Phrase(tbProizvodjac.Text, header12font));
-                poldesniwtd.HorizontalAlignment = 0; //0-lijevo, 1-centar, 2-desno
-                poldesniwtd.VerticalAlignment = 5; //0 or 4-gore, 5-sredina, 6-dolje
-                poldesniwtd.FixedHeight = 15f;
-                poldesniwtd.BorderWidthBottom = .5f * 0f;
-                poldesniwtd.BorderWidthLeft = .5f * 0f;
-                poldesniwtd.BorderWidthTop = .5f * 0f;
-                poldesniwtd.BorderWidthRight = .5f * 0f;
-                poldesniswr.AddCell(poldesniwtd);
+                PdfPCell proizvodjac = new PdfPCell(new Phrase(tbProizvodjac.Text, header12font));
+                proizvodjac.HorizontalAlignment = 0; //0-lijevo, 1-centar, 2-desno
+                proizvodjac.VerticalAlignment = 5; //0 or 4-gore, 5-sredina, 6-dolje
+                proizvodjac.FixedHeight = 15f;
+                proizvodjac.BorderWidthBottom = .5f * 0f;
+                proizvodjac.BorderWidthLeft = .5f * 0f;
+                proizvodjac.BorderWidthTop = .5f * 0f;
+                proizvodjac.BorderWidthRight = .5f * 0f;
+                podzaglavlje.AddCell(proizvodjac);
 
-                PdfPCell poldesnioth = new PdfPCell(new Phrase("Dobavljač:", header12boldfont));
-                poldesnioth.HorizontalAlignment = 0; //0-lijevo, 1-centar, 2-desno
-                poldesnioth.VerticalAlignment = 5; //0 or 4-gore, 5-sredina, 6-dolje
-                poldesnioth.FixedHeight = 15f;
-                poldesnioth.BorderWidthBottom = .5f * 0f;
-                poldesnioth.BorderWidthLeft = .5f * 0f;
-                poldesnioth.BorderWidthTop = .5f * 0f;
-                poldesnioth.BorderWidthRight = .5f * 0f;
-                poldesniswr.AddCell(poldesnioth);
+                PdfPCell dobavljacNaslov = new PdfPCell(new Phrase("Dobavljač:", header12boldfont));
+                dobavljacNaslov.HorizontalAlignment = 0; //0-lijevo, 1-centar, 2-desno
+                dobavljacNaslov.VerticalAlignment = 5; //0 or 4-gore, 5-sredina, 6-dolje
+                dobavljacNaslov.FixedHeight = 15f;
+                dobavljacNaslov.BorderWidthBottom = .5f * 0f;
+                dobavljacNaslov.BorderWidthLeft = .5f * 0f;
+                dobavljacNaslov.BorderWidthTop = .5f * 0f;
+                dobavljacNaslov.BorderWidthRight = .5f * 0f;
+                podzaglavlje.AddCell(dobavljacNaslov);
 
-                PdfPCell poldesnioet = new PdfPCell(new Phrase(tbDobavljac.Text, header12font));
-                poldesnioet.HorizontalAlignment = 0; //0-lijevo, 1-centar, 2-desno
-                poldesnioet.VerticalAlignment = 5; //0 or 4-gore, 5-sredina, 6-dolje
-                poldesnioet.FixedHeight = 15f;
-                poldesnioet.BorderWidthBottom = .5f * 0f;
-                poldesnioet.BorderWidthLeft = .5f * 0f;
-                poldesnioet.BorderWidthTop = .5f * 0f;
-                poldesnioet.BorderWidthRight = .5f * 0f;
-                poldesniswr.AddCell(poldesnioet);
+                PdfPCell dobavljac = new PdfPCell(new Phrase(tbDobavljac.Text, header12font));
+                dobavljac.HorizontalAlignment = 0; //0-lijevo, 1-centar, 2-desno
+                dobavljac.VerticalAlignment = 5; //0 or 4-gore, 5-sredina, 6-dolje
+                dobavljac.FixedHeight = 15f;
+                dobavljac.BorderWidthBottom = .5f * 0f;
+                dobavljac.BorderWidthLeft = .5f * 0f;
+                dobavljac.BorderWidthTop = .5f * 0f;
+                dobavljac.BorderWidthRight = .5f * 0f;
+                podzaglavlje.AddCell(dobavljac);
 
 
-                PdfPCell poldesniedkog = new PdfPCell(new Phrase("Kategorija:", header12boldfont));
-                poldesniedkog.HorizontalAlignment = 0; //0-lijevo, 1-centar, 2-desno
-                poldesniedkog.VerticalAlignment = 5; //0 or 4-gore, 5-sredina, 6-dolje
-                poldesniedkog.FixedHeight = 15f;
-                poldesniedkog.BorderWidthBottom = .5f * 0f;
-                poldesniedkog.BorderWidthLeft = .5f * 0f;
-                poldesniedkog.BorderWidthTop = .5f * 0f;
-                poldesniedkog.BorderWidthRight = .5f * 0f;
-                poldesniswr.AddCell(poldesniedkog);
+                PdfPCell kategorijaNaslov = new PdfPCell(new Phrase("Kategorija:", header12boldfont));
+                kategorijaNaslov.HorizontalAlignment = 0; //0-lijevo, 1-centar, 2-desno
+                kategorijaNaslov.VerticalAlignment = 5; //0 or 4-gore, 5-sredina, 6-dolje
+                kategorijaNaslov.FixedHeight = 15f;
+                kategorijaNaslov.BorderWidthBottom = .5f * 0f;
+                kategorijaNaslov.BorderWidthLeft = .5f * 0f;
+                kategorijaNaslov.BorderWidthTop = .5f * 0f;
+                kategorijaNaslov.BorderWidthRight = .5f * 0f;
+                podzaglavlje.AddCell(kategorijaNaslov);
 
-                PdfPCell poldesniruvo = new PdfPCell(new Phrase(tbKategorija.Text, header12font));
-                poldesniruvo.HorizontalAlignment = 0; //0-lijevo, 1-centar, 2-desno
-                poldesniruvo.VerticalAlignment = 5; //0 or 4-gore, 5-sredina, 6-dolje
-                poldesniruvo.FixedHeight = 15f;
-                poldesniruvo.BorderWidthBottom = .5f * 0f;
-                poldesniruvo.BorderWidthLeft = .5f * 0f;
-                poldesniruvo.BorderWidthTop = .5f * 0f;
-                poldesniruvo.BorderWidthRight = .5f * 0f;
-                poldesniswr.AddCell(poldesniruvo);
+                PdfPCell kategorija = new PdfPCell(new Phrase(tbKategorija.Text, header12font));
+                kategorija.HorizontalAlignment = 0; //0-lijevo, 1-centar, 2-desno
+                kategorija.VerticalAlignment = 5; //0 or 4-gore, 5-sredina, 6-dolje
+                kategorija.FixedHeight = 15f;
+                kategorija.BorderWidthBottom = .5f * 0f;
+                kategorija.BorderWidthLeft = .5f * 0f;
+                kategorija.BorderWidthTop = .5f * 0f;
+                kategorija.BorderWidthRight = .5f * 0f;
+                podzaglavlje.AddCell(kategorija);
 
-                doc.Add(poldesniswr);
+                doc.Add(podzaglavlje);
             }
             catch (Exception e)
             {
@@ -556,15 +556,15 @@ namespace almeFen
                 // The PDF uses its own shorter column captions. Only their count (nine) and order
                 // must match the file header checked in btnPredlozak_Click, because values are
                 // placed by position.
-                var rows_csv = new[] { "Šifra", "BarCode", "Naziv Artikla", "Cijena", "MPC", "Grupa" , "Proiz", "Dobav", "Marža" };
+                var columns_csv = new[] { "Šifra", "BarCode", "Naziv Artikla", "Cijena", "MPC", "Grupa" , "Proiz", "Dobav", "Marža" };
 
-                // The header line is read only to skip it. The columns come from rows_csv.
+                // The header line is read only to skip it. The columns come from columns_csv.
                 string[] headers = csvReader.ReadLine().Split(';');
                 // Column 0 holds the running number, so every CSV field i lands in DataTable
                 // column i + 1.
                 dt.Columns.Add("RB");
 
-                foreach (var r in rows_csv)
+                foreach (var r in columns_csv)
                 {
                     dt.Columns.Add(r);
                 }
@@ -574,10 +574,10 @@ namespace almeFen
                     string[] rows = csvReader.ReadLine().Split(';');
                     // The file was rejoined to nine fields a line when it was chosen, except for a
                     // last line that ran out of input. Such a short or blank line is left out.
-                    if (rows.Length < rows_csv.Length)
+                    if (rows.Length < columns_csv.Length)
                         continue;
                     DataRow dr = dt.NewRow();
-                    for (int i = 0; i < rows_csv.Length; i++)
+                    for (int i = 0; i < columns_csv.Length; i++)
                     {
                         dr[i + 1] = rows[i];
                     }
