@@ -38,9 +38,9 @@ namespace almeFen
                     {
                         kon.Open();
                     }
-                    catch (Exception c)
+                    catch (Exception ex)
                     {
-                        MessageBox.Show("Greška spajanja: " + c.Message, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show("Greška spajanja: " + ex.Message, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         tbSifra.Clear();
                         tbSifra.Focus();
                         return;
@@ -77,9 +77,9 @@ namespace almeFen
                             tbSifra.Focus();
                         }
                     }
-                    catch (Exception d)
+                    catch (Exception ex)
                     {
-                        MessageBox.Show("SQL greška: " + d.Message, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show("SQL greška: " + ex.Message, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         tbSifra.Clear();
                         tbSifra.Focus();
                     }
@@ -89,9 +89,9 @@ namespace almeFen
                         // which lets the next Open on the shared connection succeed.
                         kon.Close();
                     }
-                    catch (Exception c)
+                    catch (Exception ex)
                     {
-                        MessageBox.Show("Greška prekida: " + c.Message, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show("Greška prekida: " + ex.Message, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         Close();
                     }
                 }
@@ -114,9 +114,9 @@ namespace almeFen
                     {
                         kon.Open();
                     }
-                    catch (Exception c)
+                    catch (Exception ex)
                     {
-                        MessageBox.Show("Greška spajanja: " + c.Message, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show("Greška spajanja: " + ex.Message, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         tbSifraNovogDobavljaca.Clear();
                         tbSifraNovogDobavljaca.Focus();
                         return;
@@ -148,9 +148,9 @@ namespace almeFen
                             tbSifraNovogDobavljaca.Focus();
                         }
                     }
-                    catch (Exception d)
+                    catch (Exception ex)
                     {
-                        MessageBox.Show("SQL greška: " + d.Message, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show("SQL greška: " + ex.Message, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         tbSifraNovogDobavljaca.Clear();
                         tbSifraNovogDobavljaca.Focus();
                     }
@@ -158,9 +158,9 @@ namespace almeFen
                     {
                         kon.Close();
                     }
-                    catch (Exception c)
+                    catch (Exception ex)
                     {
-                        MessageBox.Show("Greška prekida: " + c.Message, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show("Greška prekida: " + ex.Message, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         Close();
                     }
                 }
@@ -182,9 +182,9 @@ namespace almeFen
                 {
                     kon.Open();
                 }
-                catch (Exception c)
+                catch (Exception ex)
                 {
-                    MessageBox.Show("Greška spajanja: " + c.Message, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show("Greška spajanja: " + ex.Message, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     btnSnimi.Focus();
                     return;
                 }
@@ -214,18 +214,18 @@ namespace almeFen
                     MessageBox.Show("Uspješno izmjenjen " + cmd.ExecuteNonQuery().ToString() + " zapis.");
                     Close();
                 }
-                catch (Exception d)
+                catch (Exception ex)
                 {
-                    MessageBox.Show("SQL greška: " + d.Message, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show("SQL greška: " + ex.Message, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     btnSnimi.Focus();
                 }
                 try
                 {
                     kon.Close();
                 }
-                catch (Exception c)
+                catch (Exception ex)
                 {
-                    MessageBox.Show("Greška prekida: " + c.Message, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show("Greška prekida: " + ex.Message, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     Close();
                 }
             }

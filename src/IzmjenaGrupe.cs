@@ -22,7 +22,7 @@ namespace almeFen {
         }
         private void btnOtkazi_Click(object sender, EventArgs e) => Close();
         private void tbSifra_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e) {
-            if (e.KeyCode == Keys.Return || e.KeyCode == Keys.Return) {
+            if (e.KeyCode == Keys.Enter || e.KeyCode == Keys.Return) {
                 if (Prijava.ServerOdgovara()) {
                     // If Open fails, the message is shown and the handler stops there.
                     try { kon.Open(); } catch (Exception Ex) { MessageBox.Show("Greška spajanja: " + Ex.Message, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Hand); tbSifra.Clear(); tbSifra.Focus(); return; }
@@ -94,7 +94,7 @@ namespace almeFen {
             else { MessageBox.Show("Provjerite konekciju na server...", "Poruka", MessageBoxButtons.OK, MessageBoxIcon.Exclamation); btnSnimi.Focus(); }
         }
         private void tbSifraNoveGrupe_KeyDown(object sender, KeyEventArgs e) {
-            if (e.KeyCode == Keys.Return || e.KeyCode == Keys.Return) {
+            if (e.KeyCode == Keys.Enter || e.KeyCode == Keys.Return) {
                 if (Prijava.ServerOdgovara()) {
                     try { kon.Open(); } catch (Exception Ex) { MessageBox.Show("Greška spajanja: " + Ex.Message, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Hand); tbSifraNoveGrupe.Clear(); tbSifraNoveGrupe.Focus(); return; }
                     try {

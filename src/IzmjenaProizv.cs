@@ -51,7 +51,7 @@ namespace almeFen
         private void tbSifra_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
         {
             // The lookup runs only when Enter is pressed in the item code field.
-            if (e.KeyCode == Keys.Return || e.KeyCode == Keys.Return)
+            if (e.KeyCode == Keys.Enter || e.KeyCode == Keys.Return)
             {
                 // The server must answer a ping before any database work starts. Otherwise the
                 // operator is told to check the connection and the input is cleared.
@@ -72,9 +72,9 @@ namespace almeFen
                     {
                         // Because this is an INNER JOIN, an item whose manufacturer code has no
                         // KOMITENT row is reported below as a non-existent item.
-                        SqlCommand Sifra = new SqlCommand("SELECT SIFMAT.ŠifraMat, SIFMAT.NazivMat, SIFMAT.Proizvođač, KOMITENT.ImeKomit1 FROM SIFMAT INNER JOIN KOMITENT ON SIFMAT.Proizvođač = KOMITENT.SifKomit WHERE (SIFMAT.ŠifraMat = @Sifra AND SIFMAT.BrojPoduzeca = 1)", kon);
-                        Sifra.Parameters.AddWithValue("@Sifra", tbSifra.Text);
-                        SqlDataReader Citac = Sifra.ExecuteReader();
+                        SqlCommand cmd = new SqlCommand("SELECT SIFMAT.ŠifraMat, SIFMAT.NazivMat, SIFMAT.Proizvođač, KOMITENT.ImeKomit1 FROM SIFMAT INNER JOIN KOMITENT ON SIFMAT.Proizvođač = KOMITENT.SifKomit WHERE (SIFMAT.ŠifraMat = @Sifra AND SIFMAT.BrojPoduzeca = 1)", kon);
+                        cmd.Parameters.AddWithValue("@Sifra", tbSifra.Text);
+                        SqlDataReader Citac = cmd.ExecuteReader();
                         if (Citac.HasRows)
                         {
                             // ŠifraMat is expected to be unique. If several rows match, the fields
@@ -132,7 +132,7 @@ namespace almeFen
         {
             // The manufacturer lookup runs only when Enter is pressed in the new-manufacturer
             // field.
-            if (e.KeyCode == Keys.Return || e.KeyCode == Keys.Return)
+            if (e.KeyCode == Keys.Enter || e.KeyCode == Keys.Return)
             {
                 if (Prijava.ServerOdgovara())
                 {
@@ -149,9 +149,9 @@ namespace almeFen
                     }
                     try
                     {
-                        SqlCommand Sifra = new SqlCommand("SELECT SifKomit, ImeKomit1 from KOMITENT where SifKomit = @SifKomit", kon);
-                        Sifra.Parameters.AddWithValue("@SifKomit", tbSifraNovogProizvodjaca.Text);
-                        SqlDataReader Citac = Sifra.ExecuteReader();
+                        SqlCommand cmd = new SqlCommand("SELECT SifKomit, ImeKomit1 from KOMITENT where SifKomit = @SifKomit", kon);
+                        cmd.Parameters.AddWithValue("@SifKomit", tbSifraNovogProizvodjaca.Text);
+                        SqlDataReader Citac = cmd.ExecuteReader();
                         if (Citac.HasRows)
                         {
                             while (Citac.Read())
@@ -221,15 +221,15 @@ namespace almeFen
                     // non-numeric manufacturer code fails on the server and lands in the SQL error
                     // handler. @OP is nvarchar(10), and SQL Server silently truncates a longer
                     // operator name on SET.
-                    SqlCommand Sifra = new SqlCommand("declare @BP int set @BP = 1 declare @SM nvarchar(20) set @SM = @Sifra declare @SK int set @SK = @NoviProizvodjac declare @OP nvarchar(10) set @OP = @Operater UPDATE SIFMAT SET Proizvođač = @SK, Operater = @OP where BrojPoduzeca = @BP AND ŠifraMat = @SM", kon);
-                    Sifra.Parameters.AddWithValue("@Sifra", tbSifra.Text);
-                    Sifra.Parameters.AddWithValue("@NoviProizvodjac", tbSifraNovogProizvodjaca.Text);
+                    SqlCommand cmd = new SqlCommand("declare @BP int set @BP = 1 declare @SM nvarchar(20) set @SM = @Sifra declare @SK int set @SK = @NoviProizvodjac declare @OP nvarchar(10) set @OP = @Operater UPDATE SIFMAT SET Proizvođač = @SK, Operater = @OP where BrojPoduzeca = @BP AND ŠifraMat = @SM", kon);
+                    cmd.Parameters.AddWithValue("@Sifra", tbSifra.Text);
+                    cmd.Parameters.AddWithValue("@NoviProizvodjac", tbSifraNovogProizvodjaca.Text);
                     // The null-coalescing is needed because AddWithValue with a null value sends
                     // no value at all. DBNull.Value sends SQL NULL instead.
-                    Sifra.Parameters.AddWithValue("@Operater", (object)Operater ?? DBNull.Value);
+                    cmd.Parameters.AddWithValue("@Operater", (object)Operater ?? DBNull.Value);
                     // ExecuteNonQuery returns the number of rows changed. It reports 0 when the
                     // item code has no row for company 1, and the form still closes.
-                    MessageBox.Show("Uspješno izmjenjen " + Sifra.ExecuteNonQuery().ToString() + " zapis.");
+                    MessageBox.Show("Uspješno izmjenjen " + cmd.ExecuteNonQuery().ToString() + " zapis.");
                     Close();
                 }
                 catch (Exception izuzetak)
