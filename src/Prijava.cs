@@ -76,9 +76,9 @@ namespace almeFen
 
                     try
                     {
-                        SqlCommand sda = new SqlCommand("select Ime from Operateri where Ime = @ime", kon);
-                        sda.Parameters.AddWithValue("@ime", txtOperater.Text);
-                        SqlDataReader citaj = sda.ExecuteReader();
+                        SqlCommand cmd = new SqlCommand("select Ime from Operateri where Ime = @ime", kon);
+                        cmd.Parameters.AddWithValue("@ime", txtOperater.Text);
+                        SqlDataReader citaj = cmd.ExecuteReader();
                         if (citaj.HasRows)
                         {
                             while (citaj.Read())
@@ -167,10 +167,9 @@ namespace almeFen
 
                     try
                     {
-                        SqlCommand sda = new SqlCommand("select ISNULL(Email, '') AS Lozinka from Operateri where Ime = @ime", kon);
-                        sda.Parameters.AddWithValue("@ime", txtOperater.Text);
-                        var rezultat = sda.ExecuteScalar();
-                        string sifra = (string)rezultat;
+                        SqlCommand cmd = new SqlCommand("select ISNULL(Email, '') AS Lozinka from Operateri where Ime = @ime", kon);
+                        cmd.Parameters.AddWithValue("@ime", txtOperater.Text);
+                        string sifra = (string)cmd.ExecuteScalar();
 
                         if (sifra == txtLozinka.Text)
                         {
@@ -190,10 +189,10 @@ namespace almeFen
 
                             if (rezltpitanja == DialogResult.Yes)
                             {
-                                SqlCommand dail = new SqlCommand("UPDATE Operateri set Email = @lozinka where Ime = @ime", kon);
-                                dail.Parameters.AddWithValue("@lozinka", txtLozinka.Text);
-                                dail.Parameters.AddWithValue("@ime", txtOperater.Text);
-                                dail.ExecuteNonQuery();
+                                SqlCommand upis = new SqlCommand("UPDATE Operateri set Email = @lozinka where Ime = @ime", kon);
+                                upis.Parameters.AddWithValue("@lozinka", txtLozinka.Text);
+                                upis.Parameters.AddWithValue("@ime", txtOperater.Text);
+                                upis.ExecuteNonQuery();
                                 MessageBox.Show("Uspješno dodana lozinka za Operatera " + txtOperater.Text + "! Za nastavak rada unesite lozinku ponovo.", "Obavještenje!", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                 txtLozinka.Clear();
                                 txtLozinka.Focus();
