@@ -55,7 +55,7 @@ namespace almeFen
             {
                 llInfo.Text = "Pokušavam uraditi ispravke u datoteci!";
 
-                using (StreamReader sr = new StreamReader(datoteka.ToString()))
+                using (StreamReader sr = new StreamReader(datoteka))
                 {
                     //Dodavanje kolona iz prvog reda
                     string[] headers = sr.ReadLine().Split(';');
@@ -88,16 +88,15 @@ namespace almeFen
             }
             catch (Exception ex)
             {
-                MessageBox.Show(@"Greška u pristupu datoteci: " + datoteka.ToString() + "!" + Environment.NewLine + ex.Message.ToString(), "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(@"Greška u pristupu datoteci: " + datoteka + "!" + Environment.NewLine + ex.Message, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 llInfo.Text = "Greška u pristupu datoteci!";
             }
 
             //Dodavanje vrijednosti bar progresu
-            int rowsCount = Tabela.Rows.Count;
             // Every branch below calls PerformStep exactly once per row, so the bar reaches
             // Maximum when the last row is done.
             tspgbUvoz.Value = 0;
-            tspgbUvoz.Maximum = rowsCount;
+            tspgbUvoz.Maximum = Tabela.Rows.Count;
             tspgbUvoz.Step = 1;
 
             rtbLogGreske.Clear();
@@ -348,7 +347,7 @@ namespace almeFen
             {
                 if (saveFile.FileName != "")
                 {
-                    filePath = saveFile.FileName.ToString();
+                    filePath = saveFile.FileName;
 
                     msAlati.Enabled = false;
                     gbGlavna.Enabled = false;
@@ -399,7 +398,7 @@ namespace almeFen
                     tspgbUvoz.Visible = true;
                     tspgbUvoz.Enabled = true;
 
-                    datoteka = openFile.FileName.ToString();
+                    datoteka = openFile.FileName;
 
                     try
                     {

@@ -192,7 +192,7 @@ namespace almeFen
             {
                 if (otvori.FileName != "")
                 {
-                    datoteka = otvori.FileName.ToString();
+                    datoteka = otvori.FileName;
 
                     try
                     {
